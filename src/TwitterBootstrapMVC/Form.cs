@@ -11,7 +11,6 @@ using System.Web.Mvc.Ajax;
 using System.Web.Mvc.Html;
 using System.Web.Routing;
 using System.Web.UI;
-using TwitterBootstrapMVC.Caching;
 using TwitterBootstrapMVC.Infrastructure;
 using TwitterBootstrapMVC.Infrastructure.ConfigurationClasses;
 using TwitterBootstrapMVC.Infrastructure.Enums;

@@ -496,8 +496,8 @@ namespace TwitterBootstrapMVC.Controls
     public class BootstrapControlGroupActionLink<TModel> : BootstrapActionLinkBase<BootstrapControlGroupActionLink<TModel>>
     {
         /// <summary>
-        /// This hides the base class's private html. No constructor here sets it, so it stays null
-        /// until Label() builds one.
+        /// This hides the base class's private html. No constructor here sets it; it is built by
+        /// Label() or ToHtmlString().
         /// </summary>
         private System.Web.Mvc.HtmlHelper<TModel> html;
         /// <summary>
@@ -575,6 +575,7 @@ namespace TwitterBootstrapMVC.Controls
         [EditorBrowsable(EditorBrowsableState.Never)]
         public override string ToHtmlString()
         {
+            if (html == null) html = new HtmlHelper<TModel>(ajax.ViewContext, ajax.ViewDataContainer, ajax.RouteCollection);
             // The same wrapping as in Label is applied here, so the row looks the same whether or
             // not Label was called.
             this._model.wrapTag = "div";

@@ -20,8 +20,7 @@ namespace TwitterBootstrapMVC.Controls
 	public class BootstrapControlGroupActionLinkButton<TModel> : BootstrapActionLinkButtonBase<BootstrapControlGroupActionLinkButton<TModel>>
 	{
 		/// <summary>
-		/// Stays null until Label() is called; ToHtmlString passes this field as it is, so without
-		/// Label() the renderer receives a null HtmlHelper.
+		/// Built by Label() or ToHtmlString() from the Ajax helper's context.
 		/// </summary>
 		private HtmlHelper<TModel> html;
 		private readonly AjaxHelper ajax;
@@ -67,6 +66,7 @@ namespace TwitterBootstrapMVC.Controls
         [EditorBrowsable(EditorBrowsableState.Never)]
 		public override string ToHtmlString()
 		{
+			if (html == null) html = new HtmlHelper<TModel>(ajax.ViewContext, ajax.ViewDataContainer, ajax.RouteCollection);
 			// The label widths per breakpoint are copied from the control group so the label
 			// column lines up with the other groups in the same form.
 			var labelModel = new BootstrapLabelModel

@@ -6,7 +6,6 @@ using TwitterBootstrapMVC.ControlInterfaces;
 using TwitterBootstrapMVC.ControlModels;
 using TwitterBootstrapMVC.Renderers;
 using TwitterBootstrapMVC.TypeExtensions;
-using TwitterBootstrapMVC.Helpers;
 using TwitterBootstrapMVC.Infrastructure.ConfigurationClasses;
 using TwitterBootstrapMVC.Infrastructure.Enums;
 

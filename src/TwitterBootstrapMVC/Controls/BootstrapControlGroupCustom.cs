@@ -9,7 +9,6 @@ using TwitterBootstrapMVC.Infrastructure.Enums;
 using TwitterBootstrapMVC.Renderers;
 using System.Linq;
 using TwitterBootstrapMVC.TypeExtensions;
-using TwitterBootstrapMVC.Helpers;
 using TwitterBootstrapMVC.Infrastructure.ConfigurationClasses;
 
 namespace TwitterBootstrapMVC.Controls
@@ -132,7 +131,7 @@ namespace TwitterBootstrapMVC.Controls
                 widthSm = _controlGroupModel.labelSm,
                 widthMd = _controlGroupModel.labelMd,
                 widthLg = _controlGroupModel.labelLg,
-                htmlAttributes = ((object)VersionSpecific.ControlLabel(_controlGroupModel.formType, _controlGroupModel.labelXs, _controlGroupModel.labelSm, _controlGroupModel.labelMd, _controlGroupModel.labelLg)).ToDictionary()
+                htmlAttributes = new { @class = VersionSpecific.ControlLabel(_controlGroupModel.formType, _controlGroupModel.labelXs, _controlGroupModel.labelSm, _controlGroupModel.labelMd, _controlGroupModel.labelLg) }.ToDictionary()
             };
 
             return Renderer<TModel>.RenderControlGroupCustom(html, _model, labelModel, _controlGroupModel);

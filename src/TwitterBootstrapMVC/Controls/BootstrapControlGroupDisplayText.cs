@@ -7,7 +7,6 @@ using TwitterBootstrapMVC.ControlInterfaces;
 using TwitterBootstrapMVC.ControlModels;
 using TwitterBootstrapMVC.Infrastructure.Enums;
 using TwitterBootstrapMVC.Renderers;
-using TwitterBootstrapMVC.Helpers;
 using TwitterBootstrapMVC.TypeExtensions;
 using TwitterBootstrapMVC.Infrastructure.ConfigurationClasses;
 using System.ComponentModel;
@@ -110,7 +109,7 @@ namespace TwitterBootstrapMVC.Controls
                 widthMd = _controlGroupModel.labelMd,
                 widthLg = _controlGroupModel.labelLg,
                 showRequiredStar = false,
-                htmlAttributes = ((object)VersionSpecific.ControlLabel(_controlGroupModel.formType, _controlGroupModel.labelXs, _controlGroupModel.labelSm, _controlGroupModel.labelMd, _controlGroupModel.labelLg)).ToDictionary()
+                htmlAttributes = new { @class = VersionSpecific.ControlLabel(_controlGroupModel.formType, _controlGroupModel.labelXs, _controlGroupModel.labelSm, _controlGroupModel.labelMd, _controlGroupModel.labelLg) }.ToDictionary()
             };
 
             return Renderer<TModel>.RenderControlGroupDisplayText(html, _model, labelModel, _controlGroupModel);

@@ -60,7 +60,7 @@ namespace TwitterBootstrapMVC.Controls
                 widthLg = _controlGroupModel.labelLg,
                 htmlAttributes = new
                 {
-                    ControlLabel = VersionSpecific.ControlLabel(
+                    @class = VersionSpecific.ControlLabel(
                                     _controlGroupModel.formType,
                                     _controlGroupModel.labelXs,
                                     _controlGroupModel.labelSm,

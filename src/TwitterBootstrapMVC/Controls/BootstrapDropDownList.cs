@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Linq.Expressions;
 using System.Web;
 using System.Web.Mvc;
@@ -292,6 +293,30 @@ namespace TwitterBootstrapMVC.Controls
     }
 
     /// <summary>
+    /// A drop-down list outside a form group.
+    /// </summary>
+    public class BootstrapDropDownList<TModel>
+        : BootstrapDropDownListBase<TModel, BootstrapDropDownList<TModel>>
+    {
+        public BootstrapDropDownList(HtmlHelper<TModel> html, string htmlFieldName, IEnumerable<SelectListItem> selectList, ModelMetadata metadata)
+            : base(html, htmlFieldName, selectList, metadata)
+        {
+        }
+    }
+
+    /// <summary>
+    /// A drop-down list of the enum's members, outside a form group.
+    /// </summary>
+    public class BootstrapDropDownListFromEnum<TModel>
+        : BootstrapDropDownListBase<TModel, BootstrapDropDownListFromEnum<TModel>>
+    {
+        public BootstrapDropDownListFromEnum(HtmlHelper<TModel> html, string htmlFieldName, ModelMetadata metadata)
+            : base(html, htmlFieldName, metadata.SelectListItemsFromEnumMetadata(), metadata)
+        {
+        }
+    }
+
+    /// <summary>
     /// Drop-down wrapped in a labelled control group. The group model supplies the form type and
     /// the label column widths.
     /// </summary>
@@ -403,10 +428,11 @@ namespace TwitterBootstrapMVC.Controls
         }
 
         /// <summary>
-        /// Returns the builder unchanged and has no effect on the items.
+        /// Sorts the items by their text.
         /// </summary>
         public BootstrapControlGroupDropDownListFromEnum<TModel> SortByName()
         {
+            _model.selectList = _model.selectList.OrderBy(x => x.Text).ToList();
             return this;
         }
 

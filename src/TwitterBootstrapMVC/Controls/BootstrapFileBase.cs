@@ -127,11 +127,8 @@ namespace TwitterBootstrapMVC.Controls
             // Turning messages off leaves the earlier style in place; only the flag changes.
             if(displayValidationMessage) 
             {
-                // Bootstrap 2 shows the message as an inline element, while later versions carry
-                // it in an attribute.
-                _model.validationMessageStyle = VersionSpecific.Version == 2
-                    ? HelpTextStyle.InlineHtmlElement
-                    : HelpTextStyle.InlineHtmlAttribute;
+                // inline for version 2, block otherwise
+                _model.validationMessageStyle = VersionSpecific.Version == 2 ? HelpTextStyle.Inline : HelpTextStyle.Block;
             }
             return (TInput) this;
         }

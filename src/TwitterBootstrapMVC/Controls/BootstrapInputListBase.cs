@@ -179,9 +179,7 @@ namespace TwitterBootstrapMVC.Controls
             _model.displayValidationMessage = displayValidationMessage;
             if(displayValidationMessage) 
             {
-                _model.validationMessageStyle = VersionSpecific.Version == 2
-                    ? HelpTextStyle.InlineHtmlElement
-                    : HelpTextStyle.InlineHtmlAttribute;
+                _model.validationMessageStyle = VersionSpecific.Version == 2 ? HelpTextStyle.Inline : HelpTextStyle.Block;
             }
             return (TInput) this;
         }

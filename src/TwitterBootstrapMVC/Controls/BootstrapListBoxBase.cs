@@ -126,8 +126,8 @@ namespace TwitterBootstrapMVC.Controls
             _model.displayValidationMessage = displayValidationMessage;
             if (displayValidationMessage)
             {
-                // Bootstrap 2 gets the help style; later versions get the block style.
-                _model.validationMessageStyle = VersionSpecific.Version == VersionSpecific.Versions.Two ? HelpTextStyle.Help : HelpTextStyle.Block;
+                // inline for version 2, block otherwise
+                _model.validationMessageStyle = VersionSpecific.Version == 2 ? HelpTextStyle.Inline : HelpTextStyle.Block;
             }
             return (TInput)this;
         }

@@ -443,7 +443,7 @@ namespace TwitterBootstrapMVC.Controls
             // hidden.
             if (displayValidationMessage)
 
-                _model.validationMessageStyle = VersionSpecific.Version == BootstrapVersion.Version2 ? HelpTextStyle.Inline : HelpTextStyle.Block;
+                _model.validationMessageStyle = VersionSpecific.Version == 2 ? HelpTextStyle.Inline : HelpTextStyle.Block;
 
 
 

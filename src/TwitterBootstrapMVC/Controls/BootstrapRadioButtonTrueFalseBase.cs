@@ -469,7 +469,7 @@ namespace TwitterBootstrapMVC.Controls
             // earlier style unchanged.
             if (displayValidationMessage)
 
-                _model.validationMessageStyle = VersionSpecific.Version == BootstrapVersion.Version2 ? HelpTextStyle.Inline : HelpTextStyle.Block;
+                _model.validationMessageStyle = VersionSpecific.Version == 2 ? HelpTextStyle.Inline : HelpTextStyle.Block;
 
 
 
@@ -494,7 +494,7 @@ namespace TwitterBootstrapMVC.Controls
 
         {
 
-            return null;
+            return ToHtmlString();
 
         }
 

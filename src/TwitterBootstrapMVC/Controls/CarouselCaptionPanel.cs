@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Web.Mvc;
-using TwitterBootstrapMVC.Caching;
-using TwitterBootstrapMVC.i18n;
 using TwitterBootstrapMVC.Infrastructure;
 using TwitterBootstrapMVC.Infrastructure.Enums;
 using TwitterBootstrapMVC.TypeExtensions;

@@ -53,6 +53,11 @@ namespace TwitterBootstrapMVC.Infrastructure
         }
 
         /// <summary>
+        /// Null for a builder made from an AjaxHelper.
+        /// </summary>
+        public HtmlHelper<TModel> GetHtmlHelper() { return htmlHelper; }
+
+        /// <summary>
         /// Each call writes the end tag again; dispose exactly once.
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Never)]

@@ -576,6 +576,7 @@ namespace TwitterBootstrapMVC.Renderers
 
                 inputHtmlAttributes.MergeHtmlAttributes(option.Item4);
                 inputHtmlAttributes.MergeHtmlAttributes(option.Item5.ToHtmlDataAttributes());
+                inputHtmlAttributes.MergeHtmlAttributes(model.commonInputHtmlAttributes);
 
                 labelHtmlAttributes.MergeHtmlAttributes(option.Item6);
 
