@@ -162,9 +162,9 @@ namespace TwitterBootstrapMVC.Tests
         [Fact]
         public void ValidationSummary_WrapsErrorsInCloseableAlert()
         {
-            var helper = TestHelper.Html(new Person());
-            // The summary reads the view's ModelState, not the typed helper's copy of it.
-            helper.ViewContext.ViewData.ModelState.AddModelError("", "Login failed");
+            var modelState = new ModelStateDictionary();
+            modelState.AddModelError("", "Login failed");
+            var helper = TestHelper.Html(new Person(), modelState: modelState);
 
             var html = Entry(helper).ValidationSummary(closeable: true).ToHtmlString();
 

@@ -33,21 +33,17 @@ namespace TwitterBootstrapMVC.Tests
             return new FormBuilder<Account>(html, new Form().Type(FormType.Horizontal).LabelWidthMd(3), false).FormGroup();
         }
 
-        /// <summary>
-        /// MVC's own helpers read the view's ModelState, the typed helper a copy of it: a posted
-        /// error is in both.
-        /// </summary>
-        private static void Invalid(HtmlHelper<Account> html, string field, string error)
+        private static HtmlHelper<Account> Invalid(Account account, string field, string error)
         {
-            html.ViewData.ModelState.AddModelError(field, error);
-            ((HtmlHelper)html).ViewData.ModelState.AddModelError(field, error);
+            var modelState = new ModelStateDictionary();
+            modelState.AddModelError(field, error);
+            return TestHelper.Html(account, modelState: modelState);
         }
 
         [Fact]
         public void FormGroup_OnHorizontalForm_RendersLabelControlHelpTextAndError()
         {
-            var html = TestHelper.Html(new Account { Name = "Ann" });
-            Invalid(html, "Name", "Name is required");
+            var html = Invalid(new Account { Name = "Ann" }, "Name", "Name is required");
 
             var output = Group(html).TextBoxFor(m => m.Name).HelpText("As on your passport").ToHtmlString();
 
@@ -62,8 +58,7 @@ namespace TwitterBootstrapMVC.Tests
         public void ControlGroupBase_TakesTypeAndWidths_OrRendersPlainGroup()
         {
             VersionSpecific.Version = 3;
-            var html = TestHelper.Html(new Account { Name = "Ann" });
-            Invalid(html, "Name", "Too short");
+            var html = Invalid(new Account { Name = "Ann" }, "Name", "Too short");
             html.ViewContext.Controller.ViewData["BMVC.Globals.ShowValidationMessage"] = false;
 
             var sized = new BootstrapControlGroupBase<Account>(html, FormType.Horizontal, null, 4, null, null, null, 6, null, null).PasswordFor(m => m.Name).ToHtmlString();

@@ -39,9 +39,15 @@ namespace TwitterBootstrapMVC.Tests
             return new ViewContext(controllerContext, new WebFormView(controllerContext, "~/View.aspx"), new ViewDataDictionary<TModel>(model), new TempDataDictionary(), writer);
         }
 
-        public static HtmlHelper<TModel> Html<TModel>(TModel model, TextWriter writer = null, string controller = "Home", string action = "Index")
+        /// <summary>
+        /// modelState is the view's state (posted values, errors) as the controller left it, so the
+        /// helper's copy of the view data holds it too.
+        /// </summary>
+        public static HtmlHelper<TModel> Html<TModel>(TModel model, TextWriter writer = null, string controller = "Home", string action = "Index", ModelStateDictionary modelState = null)
         {
             var viewContext = ViewContext(model, writer ?? new StringWriter(), controller, action);
+            if (modelState != null)
+                viewContext.ViewData.ModelState.Merge(modelState);
             return new HtmlHelper<TModel>(viewContext, new ViewDataContainer { ViewData = viewContext.ViewData }, RouteTable.Routes);
         }
 

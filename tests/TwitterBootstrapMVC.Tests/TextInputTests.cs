@@ -26,13 +26,6 @@ namespace TwitterBootstrapMVC.Tests
             return new BootstrapBase<Person>(html);
         }
 
-        // MVC's own helpers read the view's ViewData; the typed helper's ViewData is a copy made
-        // when it was built, so a view's ModelState is put into both.
-        private static ModelStateDictionary[] ModelStates(HtmlHelper<Person> html)
-        {
-            return new[] { html.ViewData.ModelState, ((HtmlHelper)html).ViewData.ModelState };
-        }
-
         [Fact]
         public void TextBoxFor_RendersValuePlaceholderSizeHelpTextAndPrependedIcon()
         {
@@ -53,12 +46,10 @@ namespace TwitterBootstrapMVC.Tests
         [Fact]
         public void TextBoxForAndTextAreaFor_InvalidFields_ShowErrorClassAndMessage()
         {
-            var html = TestHelper.Html(new Person { Name = "", Notes = "Long text" });
-            foreach (var modelState in ModelStates(html))
-            {
-                modelState.AddModelError("Name", "Name is required");
-                modelState.AddModelError("Notes", "Too long");
-            }
+            var modelState = new ModelStateDictionary();
+            modelState.AddModelError("Name", "Name is required");
+            modelState.AddModelError("Notes", "Too long");
+            var html = TestHelper.Html(new Person { Name = "", Notes = "Long text" }, modelState: modelState);
             var bootstrap = Entry(html);
 
             var textBox = V2.ShowValidationMessage(bootstrap.TextBoxFor(m => m.Name), true, HelpTextStyle.Block).ToHtmlString();
@@ -73,9 +64,9 @@ namespace TwitterBootstrapMVC.Tests
         [Fact]
         public void PasswordFor_NeverEchoesModelOrPostedValue()
         {
-            var html = TestHelper.Html(new Person { Password = "secret" });
-            foreach (var modelState in ModelStates(html))
-                modelState.SetModelValue("Password", new ValueProviderResult("posted", "posted", CultureInfo.InvariantCulture));
+            var modelState = new ModelStateDictionary();
+            modelState.SetModelValue("Password", new ValueProviderResult("posted", "posted", CultureInfo.InvariantCulture));
+            var html = TestHelper.Html(new Person { Password = "secret" }, modelState: modelState);
 
             var output = Entry(html).PasswordFor(m => m.Password).ToHtmlString();
 
