@@ -182,13 +182,12 @@ namespace TwitterBootstrapMVC.Renderers
             return MvcHtmlString.Create(resultingLink).ToString();
         }
 
-        public static string RenderActionLinkButton(HtmlHelper html, AjaxHelper ajax, BootstrapActionLinkButtonModel model)
+        /// <summary>
+        /// The attributes and classes shared by link buttons and buttons: btn, id, size, style,
+        /// block, drop-down toggle, disabled and loading text.
+        /// </summary>
+        internal static IDictionary<string, object> FormatButtonAttributes(HtmlHelper html, BootstrapButtonModel model)
         {
-            // Ajax-only calls still need an HtmlHelper to resolve the button style class.
-            if (html == null)
-            {
-                html = new HtmlHelper(ajax.ViewContext, ajax.ViewDataContainer, ajax.RouteCollection);
-            }
             var formattedHtmlAttributes = model.htmlAttributes.FormatHtmlAttributes();
             formattedHtmlAttributes.AddOrMergeCssClass("class", "btn");
             if (!string.IsNullOrEmpty(model.id))
@@ -211,6 +210,18 @@ namespace TwitterBootstrapMVC.Renderers
 
             if (!string.IsNullOrEmpty(model.loadingText))
                 formattedHtmlAttributes.AddOrReplace("data-loading-text", model.loadingText);
+
+            return formattedHtmlAttributes;
+        }
+
+        public static string RenderActionLinkButton(HtmlHelper html, AjaxHelper ajax, BootstrapActionLinkButtonModel model)
+        {
+            // Ajax-only calls still need an HtmlHelper to resolve the button style class.
+            if (html == null)
+            {
+                html = new HtmlHelper(ajax.ViewContext, ajax.ViewDataContainer, ajax.RouteCollection);
+            }
+            var formattedHtmlAttributes = FormatButtonAttributes(html, model);
 
             // Add, unlike AddOrReplace, may throw if the caller already supplied a title or name
             // attribute.

@@ -127,28 +127,7 @@ namespace TwitterBootstrapMVC.Renderers
 
         public static string RenderButton(HtmlHelper<TModel> html, BootstrapButtonModel model)
         {
-            var formattedHtmlAttributes = model.htmlAttributes.FormatHtmlAttributes();
-            formattedHtmlAttributes.AddOrMergeCssClass("class", "btn");
-            if (!string.IsNullOrEmpty(model.id))
-                formattedHtmlAttributes.AddIfNotExist("id", model.id);
-
-            formattedHtmlAttributes.AddOrMergeCssClass("class", BootstrapHelper.GetClassForButtonSize(model.size));
-            formattedHtmlAttributes.AddOrMergeCssClass("class", BootstrapHelper.GetClassForButtonStyle(html, model.style));
-
-            if (model.buttonBlock)
-                formattedHtmlAttributes.AddOrMergeCssClass("class", "btn-block");
-
-            if (model.isDropDownToggle)
-            {
-                formattedHtmlAttributes.AddOrMergeCssClass("class", "dropdown-toggle");
-                formattedHtmlAttributes.AddIfNotExist("data-toggle", "dropdown");
-            }
-
-            if (model.disabled)
-                formattedHtmlAttributes.AddOrMergeCssClass("class", "disabled");
-
-            if (!string.IsNullOrEmpty(model.loadingText))
-                formattedHtmlAttributes.AddOrReplace("data-loading-text", model.loadingText);
+            var formattedHtmlAttributes = Renderer.FormatButtonAttributes(html, model);
 
             if (!string.IsNullOrWhiteSpace(model.name))
                 formattedHtmlAttributes.AddOrReplace("name", model.name);
