@@ -79,9 +79,12 @@ namespace TwitterBootstrapMVC.Tests
         [Fact]
         public void Button_RendersStyledButtonElement()
         {
-            var output = Entry(TestHelper.Html(new Person())).Button().Style(ButtonStyle.Primary).ToHtmlString();
+            var output = Entry(TestHelper.Html(new Person())).Button().Style(ButtonStyle.Primary)
+                .Text("Save").Id("save").Name("action").Value("store").Size(ButtonSize.Large)
+                .PrependIcon("glyphicon glyphicon-ok").Disabled().ToHtmlString();
 
-            Assert.Equal("<button class=\"btn btn-primary\" type=\"button\"></button>", output);
+            Assert.Equal("<button class=\"btn btn-lg btn-primary disabled\" id=\"save\" name=\"action\" type=\"button\" value=\"store\">"
+                + "<i class=\"glyphicon glyphicon-ok\"></i> Save</button>", output);
         }
 
         [Fact]
