@@ -150,6 +150,17 @@ namespace TwitterBootstrapMVC.Tests
         }
 
         [Fact]
+        public void AjaxActionLink_WithUnobtrusiveJavaScriptOff_RendersOnclickAndIcon()
+        {
+            var link = new BootstrapAjax<Person>(TestHelper.Ajax(new Person())).ActionLink("More", "More", new AjaxOptions { UpdateTargetId = "list" }).PrependIcon("glyphicon glyphicon-plus").ToHtmlString();
+
+            Assert.Contains("href=\"/Home/More\"", link);
+            Assert.Contains("onclick=\"Sys.Mvc.AsyncHyperlink.handleClick(this, new Sys.UI.DomEvent(event), {", link);
+            Assert.Contains("updateTargetId: &#39;list&#39; });\"", link);
+            Assert.Contains("><i class=\"glyphicon glyphicon-plus\"></i> More</a>", link);
+        }
+
+        [Fact]
         public void ActionLinkButton_RendersSizeStyleBlockAndLoadingText()
         {
             var html = Entry().ActionLinkButton("Save", "Save").Size(ButtonSize.Large).Style(ButtonStyle.Success).ButtonBlock().LoadingText("Saving...").ToHtmlString();

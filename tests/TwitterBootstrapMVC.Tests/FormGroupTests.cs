@@ -135,17 +135,17 @@ namespace TwitterBootstrapMVC.Tests
         public void LinkGroups_RenderWithAndWithoutLabel()
         {
             var html = TestHelper.Html(new Account());
-            html.ViewContext.UnobtrusiveJavaScriptEnabled = true;
             var link = Group(html).ActionLink("About", "About", "Home", new AjaxOptions()).ToHtmlString();
             var ajax = TestHelper.Ajax(new Account());
-            ajax.ViewContext.UnobtrusiveJavaScriptEnabled = true;
             var ajaxGroup = new FormBuilder<Account>(ajax, new Form().Type(FormType.Horizontal), false).FormGroup();
             var button = ajaxGroup.ActionLinkButton("Save", "Save", new AjaxOptions()).Label().ToHtmlString();
 
             Assert.Contains("<div class=\"col-md-9\"><div class=\"form-control-static\"><a", link);
-            Assert.Contains("href=\"/Home/About\">About</a></div></div>", link);
+            Assert.Contains("<a href=\"/Home/About\" onclick=\"Sys.Mvc.AsyncHyperlink.handleClick(", link);
+            Assert.Contains(">About</a></div></div>", link);
             Assert.Contains("<label class=\"control-label col-lg-2\"></label><div class=\"col-lg-10\"><a class=\"btn btn-default\"", button);
-            Assert.Contains("href=\"/Home/Save\">Save</a>", button);
+            Assert.Contains("href=\"/Home/Save\" onclick=", button);
+            Assert.Contains(">Save</a></div></div>", button);
         }
 
         [Fact]

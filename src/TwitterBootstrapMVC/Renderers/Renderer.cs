@@ -52,9 +52,6 @@ namespace TwitterBootstrapMVC.Renderers
                     prependedIcon = model.iconPrepend.ToHtmlString() + " ";
                 if (model.iconAppend != null)
                     appendedIcon = " " + model.iconAppend.ToHtmlString();
-                // The "{0}" and "{1}" slots are filled with the icon markup by the format call
-                // after the link is generated.
-                iconedLinkText = "{0}" + linktext + "{1}";
             }
 
             // Target area, controller and action are kept so the wrap tag can be marked active
@@ -126,11 +123,9 @@ namespace TwitterBootstrapMVC.Renderers
                 #endregion
             }
 
-            // Formats the whole rendered link, so any literal braces in the generated markup would
-            // also be read as format items.
-            resultingLink = resultingLink.F(prependedIcon, appendedIcon);
-            // Text is inserted after formatting so braces in it are not treated as format items.
-            resultingLink = resultingLink.Replace(linktext, model.linkText);
+            // Icons and text replace the placeholder, so braces in the rest of the markup stay as
+            // they are.
+            resultingLink = resultingLink.Replace(linktext, prependedIcon + model.linkText + appendedIcon);
             
             if (!String.IsNullOrEmpty(model.wrapTag))
             {
