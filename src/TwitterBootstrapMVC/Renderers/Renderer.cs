@@ -45,7 +45,6 @@ namespace TwitterBootstrapMVC.Renderers
             // encodes its text; swapping it in afterwards keeps icon markup and link text
             // unencoded.
             const string linktext = "[[$LinkTextToReplace$]]";
-            string iconedLinkText = linktext;
             if (model.iconPrepend != null || model.iconAppend != null)
             {
                 if(model.iconPrepend != null)
@@ -70,7 +69,7 @@ namespace TwitterBootstrapMVC.Renderers
                     controllerPassed = string.IsNullOrEmpty(model.controllerName) ? html.ViewContext.RouteData.GetRequiredString("controller") : model.controllerName;
                     actionPassed = model.actionName;
 
-                    resultingLink = html.ActionLink(iconedLinkText, model.actionName, model.controllerName, model.protocol, model.hostName, model.fragment, model.routeValues, formattedHtmlAttributes).ToHtmlString();
+                    resultingLink = html.ActionLink(linktext, model.actionName, model.controllerName, model.protocol, model.hostName, model.fragment, model.routeValues, formattedHtmlAttributes).ToHtmlString();
                     break;
 
                 case ActionTypePassed.HtmlActionResult:
@@ -80,7 +79,7 @@ namespace TwitterBootstrapMVC.Renderers
                     controllerPassed = model.result.GetRouteValueDictionary()["controller"].ToString();
                     actionPassed = model.result.GetRouteValueDictionary()["action"].ToString();
 
-                    resultingLink = html.ActionLink(iconedLinkText, model.result, formattedHtmlAttributes, model.protocol, model.hostName, model.fragment).ToHtmlString();
+                    resultingLink = html.ActionLink(linktext, model.result, formattedHtmlAttributes, model.protocol, model.hostName, model.fragment).ToHtmlString();
                     break;
 
                 case ActionTypePassed.HtmlTaskResult:
@@ -89,7 +88,7 @@ namespace TwitterBootstrapMVC.Renderers
                     controllerPassed = model.taskResult.Result.GetRouteValueDictionary()["controller"].ToString();
                     actionPassed = model.taskResult.Result.GetRouteValueDictionary()["action"].ToString();
 
-                    resultingLink = html.ActionLink(iconedLinkText, model.taskResult, formattedHtmlAttributes, model.protocol, model.hostName, model.fragment).ToHtmlString();
+                    resultingLink = html.ActionLink(linktext, model.taskResult, formattedHtmlAttributes, model.protocol, model.hostName, model.fragment).ToHtmlString();
                     break;
 
                 #endregion
@@ -101,7 +100,7 @@ namespace TwitterBootstrapMVC.Renderers
                     controllerPassed = string.IsNullOrEmpty(model.controllerName) ? ajax.ViewContext.RouteData.GetRequiredString("controller") : model.controllerName;
                     actionPassed = model.actionName;
 
-                    resultingLink = ajax.ActionLink(iconedLinkText, model.actionName, model.controllerName, model.protocol, model.hostName, model.fragment, model.routeValues, model.ajaxOptions, formattedHtmlAttributes).ToHtmlString();
+                    resultingLink = ajax.ActionLink(linktext, model.actionName, model.controllerName, model.protocol, model.hostName, model.fragment, model.routeValues, model.ajaxOptions, formattedHtmlAttributes).ToHtmlString();
                     break;
 
                 case ActionTypePassed.AjaxActionResult:
@@ -109,7 +108,7 @@ namespace TwitterBootstrapMVC.Renderers
                     controllerPassed = model.result.GetRouteValueDictionary()["controller"].ToString();
                     actionPassed = model.result.GetRouteValueDictionary()["action"].ToString();
 
-                    resultingLink = ajax.ActionLink(iconedLinkText, model.result, model.ajaxOptions, formattedHtmlAttributes).ToHtmlString();
+                    resultingLink = ajax.ActionLink(linktext, model.result, model.ajaxOptions, formattedHtmlAttributes).ToHtmlString();
                     break;
 
                 case ActionTypePassed.AjaxTaskResult:
@@ -117,7 +116,7 @@ namespace TwitterBootstrapMVC.Renderers
                     controllerPassed = model.taskResult.Result.GetRouteValueDictionary()["controller"].ToString();
                     actionPassed = model.taskResult.Result.GetRouteValueDictionary()["action"].ToString();
 
-                    resultingLink = ajax.ActionLink(iconedLinkText, model.taskResult, model.ajaxOptions, formattedHtmlAttributes).ToHtmlString();
+                    resultingLink = ajax.ActionLink(linktext, model.taskResult, model.ajaxOptions, formattedHtmlAttributes).ToHtmlString();
                     break;
 
                 #endregion
