@@ -255,7 +255,7 @@ namespace TwitterBootstrapMVC.Tests
         }
 
         [Fact]
-        public void CheckBoxesFor_FromASourceList_ChecksThePostedValues()
+        public void CheckBoxesFor_FromASourceList_ChecksThePostedValuesAndRendersWithoutAModel()
         {
             var html = Html();
             Post(html, "OptionIds", "1", "3");
@@ -263,6 +263,9 @@ namespace TwitterBootstrapMVC.Tests
             Assert.Contains("checked=\"checked\"", Tag(list, "1"));
             Assert.Contains("checked=\"checked\"", Tag(list, "3"));
             Assert.DoesNotContain("checked", Tag(list, "2"));
+
+            var create = new BootstrapBase<ChoiceModel>(TestHelper.Html<ChoiceModel>(null)).CheckBoxesFor(m => m.OptionIds, Options(), x => x.Id, x => x.Name).ToHtmlString();
+            Assert.DoesNotContain("checked", Tag(create, "2"));
         }
 
         // Job 7

@@ -63,6 +63,9 @@ namespace TwitterBootstrapMVC.Tests
 
             Assert.Equal("Home", routeData.GetRequiredString("controller"));
             Assert.Equal("About", routeData.GetRequiredString("action"));
+            Assert.Equal("Home", new RouteInfo(new Uri("http://localhost/Home/About"), "/").RouteData.GetRequiredString("controller"));
+            Assert.Equal("application", new RouteInfo(new Uri("http://localhost/application/Home"), "/app").RouteData.GetRequiredString("controller"));
+            Assert.Equal("Index", new RouteInfo(new Uri("http://localhost/app"), "/app").RouteData.GetRequiredString("action"));
         }
 
         [Fact]

@@ -89,26 +89,31 @@ namespace TwitterBootstrapMVC.Tests
         }
 
         [Fact]
-        public void InputListFromEnum_WithLabel_RendersLabelAndOneInputPerMember()
+        public void InputListFromEnum_WithAndWithoutLabel_RendersLabelAndOneInputPerMember()
         {
             var html = TestHelper.Html(new Account { Shade = Shade.Dark });
 
             var output = Group(html).RadioButtonsFromEnumFor(m => m.Shade).Label().ToHtmlString();
+            var unlabelled = Group(html).CheckBoxesFromEnumFor(m => m.Shade).ToHtmlString();
 
             Assert.Contains("<label class=\"control-label col-md-3\" for=\"Shade\">Shade<span class=\"required\">*</span></label><div class=\"col-md-9\">", output);
+            Assert.Contains("<label class=\"control-label col-md-3\" for=\"Shade\">Shade", unlabelled);
             Assert.Contains("<input id=\"Shade_0\" name=\"Shade\" type=\"radio\" value=\"Light\" /> Light</label>", output);
             Assert.Contains("<input checked=\"checked\" id=\"Shade_1\" name=\"Shade\" type=\"radio\" value=\"Dark\" /> Dark</label>", output);
         }
 
         [Fact]
-        public void CustomAndText_RenderTheirContentBesideAnEmptyLabel()
+        public void CustomAndText_RenderTheirContentBesideTheirLabel()
         {
             var group = Group(TestHelper.Html(new Account()));
 
             var custom = group.Custom(new HtmlString("<b>one</b>"), new HtmlString("<b>two</b>")).ToHtmlString();
+            var labelled = group.Custom(new HtmlString("<b>one</b>"));
+            labelled.LabelFor(m => m.Name);
             var text = group.Text("Open daily").ToHtmlString();
 
             Assert.Contains("<label class=\"control-label col-md-3\"></label><div class=\"col-md-9\"><b>one</b> <b>two</b></div>", custom);
+            Assert.Contains("<label class=\"control-label col-md-3\" for=\"Name\">Full name", labelled.ToHtmlString());
             Assert.Contains("<div class=\"col-md-9\"><div class=\"form-control-static\">Open daily</div></div>", text);
         }
 

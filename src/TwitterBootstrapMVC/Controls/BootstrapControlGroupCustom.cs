@@ -87,13 +87,14 @@ namespace TwitterBootstrapMVC.Controls
         }
 
         /// <summary>
-        /// Unlike the string overload, this does not set displayLabel.
+        /// Like the string overload, this sets displayLabel.
         /// </summary>
         public BootstrapControlGroupLabeled<TModel> LabelFor<TValue>(Expression<Func<TModel, TValue>> expression)
         {
             _model.htmlFieldName = ExpressionHelper.GetExpressionText(expression);
             // Metadata is kept apart from _model.metadata; ToHtmlString prefers it when present.
             _model.labelMetadata = ModelMetadata.FromLambdaExpression(expression, html.ViewData);
+            _model.displayLabel = true;
 
             var labeled = new BootstrapControlGroupLabeled<TModel>(html, _model, BootstrapInputType.Custom, _controlGroupModel);
 

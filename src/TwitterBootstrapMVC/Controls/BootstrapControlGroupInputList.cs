@@ -23,7 +23,7 @@ namespace TwitterBootstrapMVC.Controls
         public BootstrapControlGroupInputList(HtmlHelper<TModel> html, string htmlFieldName, ModelMetadata metadata, Expression<Func<TModel, IEnumerable<TSource>>> sourceDataExpression, Expression<Func<TSource, SValue>> valueExpression, Expression<Func<TSource, SText>> textExpression, BootstrapInputType inputType, BootstrapControlGroupModel controlGroupModel):
             base(html, htmlFieldName, metadata, sourceDataExpression, valueExpression, textExpression, inputType)
         {
-            // Only the expression-based constructor honors the global ViewData switch.
+            // Both constructors honor the global ViewData switch.
             _model.displayValidationMessage = (bool?)html.ViewContext.Controller.ViewData["BMVC.Globals.ShowValidationMessage"] ?? true;
             _controlGroupModel = controlGroupModel;
         }
@@ -31,9 +31,7 @@ namespace TwitterBootstrapMVC.Controls
         public BootstrapControlGroupInputList(HtmlHelper<TModel> html, string htmlFieldName, ModelMetadata metadata, IEnumerable<TSource> sourceData, Expression<Func<TSource, SValue>> valueExpression, Expression<Func<TSource, SText>> textExpression, BootstrapInputType inputType, BootstrapControlGroupModel controlGroupModel)
             : base(html, htmlFieldName, metadata, sourceData, valueExpression, textExpression, inputType)
         {
-            // The explicit-data constructor always turns messages on, whatever the global ViewData
-            // setting says.
-            _model.displayValidationMessage = true;
+            _model.displayValidationMessage = (bool?)html.ViewContext.Controller.ViewData["BMVC.Globals.ShowValidationMessage"] ?? true;
             _controlGroupModel = controlGroupModel;
         }
 

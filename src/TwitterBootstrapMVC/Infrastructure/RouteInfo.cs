@@ -65,13 +65,14 @@ namespace TwitterBootstrapMVC.Infrastructure
                 // PathInfo carries the query string of the passed uri.
                 _pathInfo = uri.Query;
 
-                // Prefix match ignores case; an empty or null application path, or one the path
-                // does not start with, leaves the whole absolute path. Example: "/app/Home/Index"
-                // with "/app" gives "/Home/Index".
-                if (!String.IsNullOrEmpty(applicationPath) &&
-                    uri.AbsolutePath.StartsWith(applicationPath, StringComparison.OrdinalIgnoreCase))
+                // Prefix match ignores case and takes whole path segments; an empty, null or root
+                // application path, or one the path does not start with, leaves the whole absolute
+                // path. Example: "/app/Home/Index" with "/app" gives "/Home/Index", "/app" gives "/".
+                var appPath = (applicationPath ?? String.Empty).TrimEnd('/');
+                if (appPath.Length > 0 &&
+                    (uri.AbsolutePath + "/").StartsWith(appPath + "/", StringComparison.OrdinalIgnoreCase))
                 {
-                    _appRelativePath = uri.AbsolutePath.Substring(applicationPath.Length);
+                    _appRelativePath = uri.AbsolutePath.Length > appPath.Length ? uri.AbsolutePath.Substring(appPath.Length) : "/";
                 }
                 else
                 {

@@ -38,15 +38,12 @@ namespace TwitterBootstrapMVC.Renderers
 
 
 		/// <summary>
-		/// Returns null, so nothing renders, when there is no source data or no view model.
+		/// Returns null, so nothing renders, when there is no source data.
 		/// </summary>
 		public static string RenderInputList(HtmlHelper<TModel> html, BootstrapInputListModel<TModel, TSource, SValue, SText> model)
 		{
 			if (model.sourceData == null)
 				return null;
-
-            if (html.ViewData.Model == null)
-                return null;
 
             // Each expression is compiled once here, not once per item inside the loop.
             var valueCompiled = model.valueExpression.Compile();
