@@ -29,11 +29,11 @@ namespace TwitterBootstrapMVC.Renderers
 
             // AddOrReplace adds the id to the model's own htmlAttributes and returns it, so the id
             // persists on the model after this call.
-            var id = string.IsNullOrEmpty(model.id) ? model.htmlAttributes : model.htmlAttributes.AddOrReplace("id", model.id);
+            var htmlAttributes = string.IsNullOrEmpty(model.id) ? model.htmlAttributes : model.htmlAttributes.AddOrReplace("id", model.id);
 
             var validation = RenderValidationMessage(html, model.displayValidationMessage, model.htmlFieldName, model.validationMessageStyle);
 
-            return html.CheckBox(model.htmlFieldName, model.isChecked, id.FormatHtmlAttributes()).ToHtmlString() + validation;
+            return html.CheckBox(model.htmlFieldName, model.isChecked, htmlAttributes.FormatHtmlAttributes()).ToHtmlString() + validation;
         }
 
         public static string RenderControlGroupActionLink(HtmlHelper<TModel> html, AjaxHelper ajax, BootstrapActionLinkModel inputModel, BootstrapLabelModel labelModel, BootstrapControlGroupModel controlGroupModel)
@@ -120,13 +120,13 @@ namespace TwitterBootstrapMVC.Renderers
                 labelModel.labelText = null;
             }
 
-            string controlGroupHtml;
+            string labelString;
             // A label is rendered when there is a field name or text, when it is forced, or in a
             // horizontal form. A horizontal form needs the label element to keep the column grid
             // aligned even when it is empty.
             if (!string.IsNullOrEmpty(labelModel.htmlFieldName) || !string.IsNullOrEmpty(labelModel.labelText) || inputModel.displayLabel || (controlGroupModel.formType != null && controlGroupModel.formType.ToString() == "Horizontal"))
             {
-                controlGroupHtml = RenderLabel(html, labelModel ?? new BootstrapLabelModel
+                labelString = RenderLabel(html, labelModel ?? new BootstrapLabelModel
                 {
                     htmlFieldName = labelModel.htmlFieldName,
                     metadata = labelModel.metadata,
@@ -135,7 +135,7 @@ namespace TwitterBootstrapMVC.Renderers
             }
             else
             {
-                controlGroupHtml = string.Empty;
+                labelString = string.Empty;
             }
 
             var validationMessage = RenderValidationMessage(html, inputModel.displayValidationMessage, inputModel.validationMessageHtmlFieldName, inputModel.validationMessageStyle);
@@ -145,7 +145,7 @@ namespace TwitterBootstrapMVC.Renderers
 
             // With inline validation, the message is passed to the control group instead of being
             // placed after the controls.
-            controlGroupHtml = new BootstrapControlGroup(html, string.Format(format, controlsString, !setValidationMessageInline ? validationMessage : string.Empty), controlGroupHtml, validationMessage, ControlGroupType.textboxLike, controlGroupModel, isValidField).ToHtmlString();
+            var controlGroupHtml = new BootstrapControlGroup(html, string.Format(format, controlsString, !setValidationMessageInline ? validationMessage : string.Empty), labelString, validationMessage, ControlGroupType.textboxLike, controlGroupModel, isValidField).ToHtmlString();
             return controlGroupHtml;
         }
 
@@ -600,19 +600,19 @@ namespace TwitterBootstrapMVC.Renderers
             var selected = false;
             if (isArray)
             {
-                var oArray = (Array)value;
-                foreach (var iEnum in oArray)
+                var array = (Array)value;
+                foreach (var item in array)
                 {
-                    selected = iEnum.ToString() == e.ToString();
+                    selected = item.ToString() == e.ToString();
                     if (selected) break;
                 }
             }
             else
             {
-                var oNum = (IEnumerable)value;
-                foreach (var iEnum in oNum)
+                var values = (IEnumerable)value;
+                foreach (var item in values)
                 {
-                    selected = iEnum.ToString() == e.ToString();
+                    selected = item.ToString() == e.ToString();
                     if (selected) break;
                 }
             }
@@ -723,16 +723,16 @@ namespace TwitterBootstrapMVC.Renderers
             var setValidationMessageBeforeInput = html.ViewContext.Controller.ViewData["BMVC.Globals.SetValidationMessageBeforeInput"] != null && (bool)html.ViewContext.Controller.ViewData["BMVC.Globals.SetValidationMessageBeforeInput"];
             var format = !setValidationMessageBeforeInput ? "{0}{1}{2}" : "{2}{0}{1}";
 
-            var outputString = new TagBuilder("div");
-            outputString.MergeHtmlAttributes(model.htmlAttributesInputsContainer);
-            outputString.AddCssClass("container-radio-true-false");
-            outputString.AddCssStyle("display", "inline-block");
-            if (VersionSpecific.Version == 2) outputString.AddCssStyle("margin-top", "4px");
+            var container = new TagBuilder("div");
+            container.MergeHtmlAttributes(model.htmlAttributesInputsContainer);
+            container.AddCssClass("container-radio-true-false");
+            container.AddCssStyle("display", "inline-block");
+            if (VersionSpecific.Version == 2) container.AddCssStyle("margin-top", "4px");
 
             var tooltip = BootstrapHelper.CheckTooltipAttribute(model.metadata);
             if (tooltip != null)
             {
-                outputString.MergeHtmlAttributes(tooltip.ToDictionary());
+                container.MergeHtmlAttributes(tooltip.ToDictionary());
             }
 
             var fullHtmlFieldName = html.ViewContext.ViewData.TemplateInfo.GetFullHtmlFieldName(model.htmlFieldName);
@@ -767,7 +767,7 @@ namespace TwitterBootstrapMVC.Renderers
                 }
             });
 
-            var inputfalse = RenderLabel(html, new BootstrapLabelModel
+            var inputFalse = RenderLabel(html, new BootstrapLabelModel
             {
                 htmlFieldName = model.htmlFieldName,
                 labelText = model.labelFalseText,
@@ -790,9 +790,9 @@ namespace TwitterBootstrapMVC.Renderers
 
             var validationMessage = !setValidationMessageInline ? RenderValidationMessage(html, model.displayValidationMessage, model.htmlFieldName, model.validationMessageStyle) : string.Empty;
 
-            outputString.InnerHtml = inputTrue + inputfalse;
+            container.InnerHtml = inputTrue + inputFalse;
 
-            return string.Format(format, outputString, helpText, validationMessage);
+            return string.Format(format, container, helpText, validationMessage);
         }
 
         public static string RenderTextArea(HtmlHelper<TModel> html, BootstrapTextAreaModel model)

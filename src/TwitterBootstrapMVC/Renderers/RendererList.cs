@@ -51,28 +51,28 @@ namespace TwitterBootstrapMVC.Renderers
             var inputHtmlAttributesCompiled = model.inputHtmlAttributesExpression != null ? model.inputHtmlAttributesExpression.Compile() : null;
             var labelHtmlAttributesCompiled = model.labelHtmlAttributesExpression != null ? model.labelHtmlAttributesExpression.Compile() : null;
             var checkedValueExpressionCompiled = model.checkedValueExpression != null ? model.checkedValueExpression.Compile() : null;
-            var disabledValueExpressionCompield = model.disabledValueExpression != null ? model.disabledValueExpression.Compile() : null;
+            var disabledValueExpressionCompiled = model.disabledValueExpression != null ? model.disabledValueExpression.Compile() : null;
 
             var inputList = new List<string>();
             // Zero-based position of the item, passed on to each input it renders.
             int i = 0;
             foreach (var item in model.sourceData)
             {
-                var v = valueCompiled(item).ToString();
-                var t = textCompiled(item).ToString();
+                var inputValue = valueCompiled(item).ToString();
+                var inputText = textCompiled(item).ToString();
 
                 // Per-item attributes come first; the common input attributes are merged into
                 // them.
-                var h = inputHtmlAttributesCompiled != null ? inputHtmlAttributesCompiled(item).ToDictionary() : new Dictionary<string, object>();
-                h.MergeHtmlAttributes(model.commonInputHtmlAttributes);
-                var l = labelHtmlAttributesCompiled != null ? labelHtmlAttributesCompiled(item) : null;
+                var inputHtmlAttributes = inputHtmlAttributesCompiled != null ? inputHtmlAttributesCompiled(item).ToDictionary() : new Dictionary<string, object>();
+                inputHtmlAttributes.MergeHtmlAttributes(model.commonInputHtmlAttributes);
+                var labelHtmlAttributes = labelHtmlAttributesCompiled != null ? labelHtmlAttributesCompiled(item) : null;
 
                 // With no checked or disabled selector, every item is unchecked and enabled.
-                var c = checkedValueExpressionCompiled != null && checkedValueExpressionCompiled(item);
-                var d = disabledValueExpressionCompield != null && disabledValueExpressionCompield(item);
+                var inputIsChecked = checkedValueExpressionCompiled != null && checkedValueExpressionCompiled(item);
+                var inputIsDisabled = disabledValueExpressionCompiled != null && disabledValueExpressionCompiled(item);
 
 
-                inputList.Add(Renderer<TModel>.RenderInputListItem(html, model.inputType, model.htmlFieldName, model.metadata, i, v, t, h, l.ToDictionary(), c, d, model.displayInlineBlock, model.labelPositionedLeft, model.asButtonGroup, model.asButtonGroupStyle));
+                inputList.Add(Renderer<TModel>.RenderInputListItem(html, model.inputType, model.htmlFieldName, model.metadata, i, inputValue, inputText, inputHtmlAttributes, labelHtmlAttributes.ToDictionary(), inputIsChecked, inputIsDisabled, model.displayInlineBlock, model.labelPositionedLeft, model.asButtonGroup, model.asButtonGroupStyle));
                 i++;
             }
 

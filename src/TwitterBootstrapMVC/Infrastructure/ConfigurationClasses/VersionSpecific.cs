@@ -37,7 +37,7 @@ namespace TwitterBootstrapMVC.Infrastructure.ConfigurationClasses
             {
                 // Once any input width is given, label widths no longer fill in input columns at
                 // any size. Sizes left without an input width then get no column class.
-                var e = inputXs != null || inputSm != null || inputMd != null || inputLg != null;
+                var anyInputWidth = inputXs != null || inputSm != null || inputMd != null || inputLg != null;
                 // With no label widths, the label is taken as 2 large columns. That gives the
                 // input "col-lg-10" unless an input width is set.
                 if (labelXs == null && labelSm == null && labelMd == null && labelLg == null)
@@ -45,22 +45,22 @@ namespace TwitterBootstrapMVC.Infrastructure.ConfigurationClasses
 
                 if (inputXs != null)
                     controls = controls.AddClass("col-xs-" + inputXs.Value);
-                else if (labelXs != null && e == false)
+                else if (labelXs != null && anyInputWidth == false)
                     controls = controls.AddClass("col-xs-" + (12 - labelXs.Value));
 
                 if (inputSm != null)
                     controls = controls.AddClass("col-sm-" + inputSm.Value);
-                else if (labelSm != null && e == false)
+                else if (labelSm != null && anyInputWidth == false)
                     controls = controls.AddClass("col-sm-" + (12 - labelSm.Value));
 
                 if (inputMd != null)
                     controls = controls.AddClass("col-md-" + inputMd.Value);
-                else if (labelMd != null && e == false)
+                else if (labelMd != null && anyInputWidth == false)
                     controls = controls.AddClass("col-md-" + (12 - labelMd.Value));
 
                 if (inputLg != null)
                     controls = controls.AddClass("col-lg-" + inputLg.Value);
-                else if (labelLg != null && e == false)
+                else if (labelLg != null && anyInputWidth == false)
                     controls = controls.AddClass("col-lg-" + (12 - labelLg.Value));
             }
 
@@ -124,12 +124,12 @@ namespace TwitterBootstrapMVC.Infrastructure.ConfigurationClasses
         /// This joins class names with a single space and never adds a leading space when the
         /// string is empty.
         /// </summary>
-        private static string AddClass(this string s, string ns)
+        private static string AddClass(this string s, string cssClass)
         {
             if (!string.IsNullOrEmpty(s))
-                return s + " " + ns;
+                return s + " " + cssClass;
 
-            return ns;
+            return cssClass;
         }
 
         public static string InputGroupAddon(bool isBtn)
