@@ -68,9 +68,7 @@ namespace TwitterBootstrapMVC.Controls
         {
             _model.labelString = label;
 
-            var labeled = new BootstrapControlGroupLabeled<TModel>(html, _model, BootstrapInputType.Custom, _controlGroupModel);
-
-            return labeled;
+            return new BootstrapControlGroupLabeled<TModel>(html, _model, BootstrapInputType.Custom, _controlGroupModel);
         }
 
         /// <summary>
@@ -81,9 +79,7 @@ namespace TwitterBootstrapMVC.Controls
         public BootstrapControlGroupLabeled<TModel> CustomLabel(params IHtmlString[] label)
         {
             label.ToList().ForEach(x => _model.labelString += x.ToHtmlString());
-            var labeled = new BootstrapControlGroupLabeled<TModel>(html, _model, BootstrapInputType.Custom, _controlGroupModel);
-
-            return labeled;
+            return new BootstrapControlGroupLabeled<TModel>(html, _model, BootstrapInputType.Custom, _controlGroupModel);
         }
 
         /// <summary>
@@ -96,9 +92,7 @@ namespace TwitterBootstrapMVC.Controls
             _model.labelMetadata = ModelMetadata.FromLambdaExpression(expression, html.ViewData);
             _model.displayLabel = true;
 
-            var labeled = new BootstrapControlGroupLabeled<TModel>(html, _model, BootstrapInputType.Custom, _controlGroupModel);
-
-            return labeled;
+            return new BootstrapControlGroupLabeled<TModel>(html, _model, BootstrapInputType.Custom, _controlGroupModel);
         }
 
         // REMARK:
@@ -114,9 +108,7 @@ namespace TwitterBootstrapMVC.Controls
             _model.labelMetadata = ModelMetadata.FromStringExpression(htmlFieldName, html.ViewData);
             _model.displayLabel = true;
 
-            var labeled = new BootstrapControlGroupLabeled<TModel>(html, _model, BootstrapInputType.Custom, _controlGroupModel);
-
-            return labeled;
+            return new BootstrapControlGroupLabeled<TModel>(html, _model, BootstrapInputType.Custom, _controlGroupModel);
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]

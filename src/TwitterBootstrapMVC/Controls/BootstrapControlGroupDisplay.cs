@@ -59,8 +59,7 @@ namespace TwitterBootstrapMVC.Controls
         public IBootstrapLabel Label()
         {
             // Passes the row model as-is, so options set before Label() reach the labeled row.
-            var labeled = new BootstrapControlGroupLabeled<TModel>(html, _model, BootstrapInputType.Display, _controlGroupModel);
-            return labeled;
+            return new BootstrapControlGroupLabeled<TModel>(html, _model, BootstrapInputType.Display, _controlGroupModel);
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]

@@ -91,8 +91,7 @@ namespace TwitterBootstrapMVC.Controls
 
         public IBootstrapLabel Label()
         {
-            var labeled = new BootstrapControlGroupLabeled<TModel>(html, _model, BootstrapInputType.DisplayText, _controlGroupModel);
-            return labeled;
+            return new BootstrapControlGroupLabeled<TModel>(html, _model, BootstrapInputType.DisplayText, _controlGroupModel);
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]

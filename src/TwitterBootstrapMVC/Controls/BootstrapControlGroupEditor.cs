@@ -69,9 +69,7 @@ namespace TwitterBootstrapMVC.Controls
         {
             // Shares this builder's model, so template name and view data set before Label() carry
             // through.
-            IBootstrapLabel control = new BootstrapControlGroupLabeled<TModel>(html, _model, BootstrapInputType.Editor, _controlGroupModel);
-
-            return control;
+            return new BootstrapControlGroupLabeled<TModel>(html, _model, BootstrapInputType.Editor, _controlGroupModel);
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]

@@ -25,7 +25,7 @@ namespace TwitterBootstrapMVC.Controls
             _labelModel.widthLg = controlGroupModel.labelLg;
 
             // The widths are copied first: the control-label class is computed from them.
-            _labelModel.htmlAttributes = _labelModel.htmlAttributes.AddOrMergeCssClass("class", (string)VersionSpecific.ControlLabel(_controlGroupModel.formType, _labelModel.widthXs, _labelModel.widthSm, _labelModel.widthMd, _labelModel.widthLg));
+            _labelModel.htmlAttributes = _labelModel.htmlAttributes.AddOrMergeCssClass("class", VersionSpecific.ControlLabel(_controlGroupModel.formType, _labelModel.widthXs, _labelModel.widthSm, _labelModel.widthMd, _labelModel.widthLg));
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]

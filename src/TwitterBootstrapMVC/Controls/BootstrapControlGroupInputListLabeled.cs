@@ -23,7 +23,7 @@ namespace TwitterBootstrapMVC.Controls
 
 			// The widths must be copied onto the label model before this line, because the
 			// control-label class is computed from them together with the form type.
-			_labelModel.htmlAttributes = _labelModel.htmlAttributes.AddOrMergeCssClass("class", (string)VersionSpecific.ControlLabel(_controlGroupModel.formType, _labelModel.widthXs, _labelModel.widthSm, _labelModel.widthMd, _labelModel.widthLg));
+			_labelModel.htmlAttributes = _labelModel.htmlAttributes.AddOrMergeCssClass("class", VersionSpecific.ControlLabel(_controlGroupModel.formType, _labelModel.widthXs, _labelModel.widthSm, _labelModel.widthMd, _labelModel.widthLg));
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]

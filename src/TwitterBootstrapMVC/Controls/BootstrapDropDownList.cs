@@ -17,8 +17,7 @@ namespace TwitterBootstrapMVC.Controls
     /// <summary>
     /// Fluent base for select-element builders. TInput is the concrete subclass, so every setter
     /// returns it and chained calls keep access to subclass-only members such as Label. The cast
-    /// through object is needed because the compiler cannot prove this is a TInput; it only holds
-    /// when a subclass passes itself as TInput.
+    /// to TInput only holds when a subclass passes itself as TInput.
     /// </summary>
     public class BootstrapDropDownListBase<TModel, TInput>
         : IHtmlString where TInput : BootstrapDropDownListBase<TModel, TInput>
@@ -60,13 +59,13 @@ namespace TwitterBootstrapMVC.Controls
             _model.id = id;
             // Every setter mutates the shared model and returns the same instance, so calling a
             // setter twice keeps the last value.
-            return (TInput)(object)this;
+            return (TInput)this;
         }
 
         public TInput OptionLabel(string optionLabel)
         {
             _model.optionLabel = optionLabel;
-            return (TInput)(object)this;
+            return (TInput)this;
         }
 
         public TInput HtmlAttributes(IDictionary<string, object> htmlAttributes)
@@ -74,7 +73,7 @@ namespace TwitterBootstrapMVC.Controls
             // Called as a static method rather than an extension on the dictionary; it merges into
             // the same attribute dictionary as the object overload.
             TypeExtensions.TypeExtensions.MergeHtmlAttributes(_model.htmlAttributes, htmlAttributes);
-            return (TInput)(object)this;
+            return (TInput)this;
         }
 
         public TInput HtmlAttributes(object htmlAttributes)
@@ -82,13 +81,13 @@ namespace TwitterBootstrapMVC.Controls
             // The anonymous object is turned into a dictionary first, so new { style = "x" }
             // merges as the key "style".
             _model.htmlAttributes.MergeHtmlAttributes(htmlAttributes.ToDictionary());
-            return (TInput)(object)this;
+            return (TInput)this;
         }
 
         public TInput Class(string cssClass)
         {
             _model.htmlAttributes.AddOrMergeCssClass("class", cssClass);
-            return (TInput)(object)this;
+            return (TInput)this;
         }
 
         /// <summary>
@@ -100,7 +99,7 @@ namespace TwitterBootstrapMVC.Controls
         public TInput Data(object htmlDataAttributes)
         {
             _model.htmlAttributes.MergeHtmlAttributes(htmlDataAttributes.ToHtmlDataAttributes());
-            return (TInput)(object)this;
+            return (TInput)this;
         }
 
         /// <summary>
@@ -113,7 +112,7 @@ namespace TwitterBootstrapMVC.Controls
             // one.
             if (isReadonly)
                 _model.htmlAttributes.AddOrReplace("readonly", "readonly");
-            return (TInput)(object)this;
+            return (TInput)this;
         }
 
         public TInput Disabled(bool isDisabled = true)
@@ -121,7 +120,7 @@ namespace TwitterBootstrapMVC.Controls
             // Same rule as Readonly: false leaves any existing disabled attribute in place.
             if (isDisabled)
                 _model.htmlAttributes.AddOrReplace("disabled", "disabled");
-            return (TInput)(object)this;
+            return (TInput)this;
         }
 
         public TInput DisabledDependsOn<TValue>(Expression<Func<TModel, TValue>> expression, string value)
@@ -132,7 +131,7 @@ namespace TwitterBootstrapMVC.Controls
             string targetId = html.AttributeEncode(html.ViewData.TemplateInfo.GetFullHtmlFieldName(ExpressionHelper.GetExpressionText(expression)));
             _model.htmlAttributes.AddOrReplace("data-disabled-depends-on", targetId);
             _model.htmlAttributes.AddOrReplace("data-disabled-depends-val", value);
-            return (TInput)(object)this;
+            return (TInput)this;
         }
 
         public TInput VisibleDependsOn<TValue>(Expression<Func<TModel, TValue>> expression, string value, string speed = null)
@@ -154,7 +153,7 @@ namespace TwitterBootstrapMVC.Controls
             // set earlier unchanged.
             if (!string.IsNullOrEmpty(speed))
                 _model.htmlAttributes.AddOrReplace("data-visible-depends-speed", speed);
-            return (TInput)(object)this;
+            return (TInput)this;
         }
 
         public TInput Prepend(string htmlString, object containerHtmlAttributes = null)
@@ -162,63 +161,63 @@ namespace TwitterBootstrapMVC.Controls
             // The string is wrapped as already-encoded HTML, so markup in it is emitted as is.
             _model.prependHtml.Add(new Tuple<IHtmlString, object>(
                 MvcHtmlString.Create(htmlString), containerHtmlAttributes));
-            return (TInput)(object)this;
+            return (TInput)this;
         }
 
         public TInput Prepend(IHtmlString htmlString, object containerHtmlAttributes = null)
         {
             _model.prependHtml.Add(new Tuple<IHtmlString, object>(htmlString, containerHtmlAttributes));
-            return (TInput)(object)this;
+            return (TInput)this;
         }
 
         public TInput PrependIcon(string cssClass, object containerHtmlAttributes = null)
         {
             // Each call appends, so several prepends render in call order.
             _model.prependHtml.Add(new Tuple<IHtmlString, object>(new Icon(cssClass), containerHtmlAttributes));
-            return (TInput)(object)this;
+            return (TInput)this;
         }
 
         public TInput PrependIcon(Icon icon, object containerHtmlAttributes = null)
         {
             _model.prependHtml.Add(new Tuple<IHtmlString, object>(icon, containerHtmlAttributes));
-            return (TInput)(object)this;
+            return (TInput)this;
         }
 
         public TInput Append(string htmlString, object containerHtmlAttributes = null)
         {
             _model.appendHtml.Add(new Tuple<IHtmlString, object>(
                 MvcHtmlString.Create(htmlString), containerHtmlAttributes));
-            return (TInput)(object)this;
+            return (TInput)this;
         }
 
         public TInput Append(IHtmlString htmlString, object containerHtmlAttributes = null)
         {
             _model.appendHtml.Add(new Tuple<IHtmlString, object>(htmlString, containerHtmlAttributes));
-            return (TInput)(object)this;
+            return (TInput)this;
         }
 
         public TInput AppendIcon(string cssClass, object containerHtmlAttributes = null)
         {
             _model.appendHtml.Add(new Tuple<IHtmlString, object>(new Icon(cssClass), containerHtmlAttributes));
-            return (TInput)(object)this;
+            return (TInput)this;
         }
 
         public TInput AppendIcon(Icon icon, object containerHtmlAttributes = null)
         {
             _model.appendHtml.Add(new Tuple<IHtmlString, object>(icon, containerHtmlAttributes));
-            return (TInput)(object)this;
+            return (TInput)this;
         }
 
         public TInput Tooltip(Tooltip tooltip)
         {
             _model.htmlAttributes.MergeHtmlAttributes(tooltip.ToDictionary());
-            return (TInput)(object)this;
+            return (TInput)this;
         }
 
         public TInput Tooltip(string title)
         {
             _model.htmlAttributes.MergeHtmlAttributes(new Tooltip(title).ToDictionary());
-            return (TInput)(object)this;
+            return (TInput)this;
         }
 
         /// <summary>
@@ -228,7 +227,7 @@ namespace TwitterBootstrapMVC.Controls
         public TInput SelectedValue(object value)
         {
             _model.selectedValue = value;
-            return (TInput)(object)this;
+            return (TInput)this;
         }
 
         public TInput ShowValidationMessage(bool displayValidationMessage)
@@ -242,14 +241,14 @@ namespace TwitterBootstrapMVC.Controls
                     Infrastructure.ConfigurationClasses.VersionSpecific.Version == 2
                     ? HelpTextStyle.Inline
                     : HelpTextStyle.Block;
-            return (TInput)(object)this;
+            return (TInput)this;
         }
 
         public TInput AutoFocus(bool isFocused = true)
         {
             if (isFocused)
                 this._model.htmlAttributes.MergeHtmlAttributes(new Dictionary<string, object>{{"autofocus", null}});
-            return (TInput)(object)this;
+            return (TInput)this;
         }
 
         /// <summary>

@@ -145,8 +145,7 @@ namespace TwitterBootstrapMVC.Renderers
 
             // With inline validation, the message is passed to the control group instead of being
             // placed after the controls.
-            var controlGroupHtml = new BootstrapControlGroup(html, string.Format(format, controlsString, !setValidationMessageInline ? validationMessage : string.Empty), labelString, validationMessage, ControlGroupType.textboxLike, controlGroupModel, isValidField).ToHtmlString();
-            return controlGroupHtml;
+            return new BootstrapControlGroup(html, string.Format(format, controlsString, !setValidationMessageInline ? validationMessage : string.Empty), labelString, validationMessage, ControlGroupType.textboxLike, controlGroupModel, isValidField).ToHtmlString();
         }
 
         public static string RenderControlGroupDisplay(HtmlHelper<TModel> html, BootstrapDisplayModel inputModel, BootstrapLabelModel labelModel, BootstrapControlGroupModel controlGroupModel)
@@ -864,7 +863,7 @@ namespace TwitterBootstrapMVC.Renderers
                 model.htmlAttributes.AddOrReplace("placeholder", BootstrapHelper.GetPlaceholderFromMetadata(model.htmlFieldName, model.metadata));
             }
 
-            model.htmlAttributes.AddOrMergeCssClass("class", (string)BootstrapHelper.GetClassForInputSize(html, model.size));
+            model.htmlAttributes.AddOrMergeCssClass("class", BootstrapHelper.GetClassForInputSize(html, model.size));
 
             if (VersionSpecific.Version == 3) model.htmlAttributes.AddOrMergeCssClass("class", "form-control");
 

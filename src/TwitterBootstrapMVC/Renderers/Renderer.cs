@@ -188,7 +188,7 @@ namespace TwitterBootstrapMVC.Renderers
                 formattedHtmlAttributes.AddIfNotExist("id", model.id);
 
             formattedHtmlAttributes.AddOrMergeCssClass("class", BootstrapHelper.GetClassForButtonSize(model.size));
-            formattedHtmlAttributes.AddOrMergeCssClass("class", (string)BootstrapHelper.GetClassForButtonStyle(html, model.style));
+            formattedHtmlAttributes.AddOrMergeCssClass("class", BootstrapHelper.GetClassForButtonStyle(html, model.style));
 
             if (model.buttonBlock)
                 formattedHtmlAttributes.AddOrMergeCssClass("class","btn-block");
