@@ -40,8 +40,8 @@ namespace TwitterBootstrapMVC.ControlModels
         public bool displayInColumnsCondition;
         public bool displayInlineBlock;
         public bool isOverflow;
-        public int? isOverflowWidth;
-        public int isOverflowHeight;
+        public int? overflowWidth;
+        public int overflowHeight;
         public string containerCssClass;
         public bool asButtonGroup;
         public object asButtonGroupStyle;

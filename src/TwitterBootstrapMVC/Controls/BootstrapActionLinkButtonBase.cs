@@ -22,11 +22,11 @@ namespace TwitterBootstrapMVC.Controls
 		where TInput : BootstrapActionLinkButtonBase<TInput>
 	{
 		/// <summary>
-		/// Only one of bv and bw is set, by whichever constructor ran; the other stays null and the
-		/// renderer receives both.
+		/// Only one of htmlHelper and ajaxHelper is set, by whichever constructor ran; the other stays
+		/// null and the renderer receives both.
 		/// </summary>
-		protected HtmlHelper bv;
-		protected AjaxHelper bw;
+		protected HtmlHelper htmlHelper;
+		protected AjaxHelper ajaxHelper;
 		/// <summary>
 		/// All settings accumulate in this model, and rendering reads it only when ToHtmlString is
 		/// called, so setter order does not matter except that later calls overwrite earlier ones.
@@ -34,7 +34,7 @@ namespace TwitterBootstrapMVC.Controls
 		internal BootstrapActionLinkButtonModel _model = new BootstrapActionLinkButtonModel();
 
 		public BootstrapActionLinkButtonBase(HtmlHelper html, string linkText, ActionResult result){
-			this.bv = html;
+			this.htmlHelper = html;
 			this._model.text = linkText;
 			this._model.result = result;
 			this._model.size = ButtonSize.Default;
@@ -44,7 +44,7 @@ namespace TwitterBootstrapMVC.Controls
 		}
 
 		public BootstrapActionLinkButtonBase(HtmlHelper html, string linkText, Task<ActionResult> taskResult){
-			this.bv = html;
+			this.htmlHelper = html;
 			this._model.text = linkText;
 			this._model.taskResult = taskResult;
 			this._model.size = ButtonSize.Default;
@@ -52,7 +52,7 @@ namespace TwitterBootstrapMVC.Controls
 		}
 
 		public BootstrapActionLinkButtonBase(HtmlHelper html, string linkText, string actionName){
-			this.bv = html;
+			this.htmlHelper = html;
 			this._model.text = linkText;
 			this._model.actionName = actionName;
 			this._model.size = ButtonSize.Default;
@@ -60,7 +60,7 @@ namespace TwitterBootstrapMVC.Controls
 		}
         
 		public BootstrapActionLinkButtonBase(HtmlHelper html, string linkText, string actionName, string controllerName){
-			this.bv = html;
+			this.htmlHelper = html;
 			this._model.text = linkText;
 			this._model.actionName = actionName;
 			this._model.controllerName = controllerName;
@@ -69,7 +69,7 @@ namespace TwitterBootstrapMVC.Controls
 		}
 
 		public BootstrapActionLinkButtonBase(AjaxHelper ajax, string linkText, ActionResult result, AjaxOptions ajaxOptions){
-			this.bw = ajax;
+			this.ajaxHelper = ajax;
 			this._model.text = linkText;
 			this._model.result = result;
 			this._model.size = ButtonSize.Default;
@@ -78,7 +78,7 @@ namespace TwitterBootstrapMVC.Controls
 		}
 
 		public BootstrapActionLinkButtonBase(AjaxHelper ajax, string linkText, Task<ActionResult> taskResult, AjaxOptions ajaxOptions){
-			this.bw = ajax;
+			this.ajaxHelper = ajax;
 			this._model.text = linkText;
 			this._model.taskResult = taskResult;
 			this._model.size = ButtonSize.Default;
@@ -87,7 +87,7 @@ namespace TwitterBootstrapMVC.Controls
 		}
 
 		public BootstrapActionLinkButtonBase(AjaxHelper ajax, string linkText, string actionName, AjaxOptions ajaxOptions){
-			this.bw = ajax;
+			this.ajaxHelper = ajax;
 			this._model.text = linkText;
 			this._model.actionName = actionName;
 			this._model.size = ButtonSize.Default;
@@ -96,7 +96,7 @@ namespace TwitterBootstrapMVC.Controls
 		}
 
 		public BootstrapActionLinkButtonBase(AjaxHelper ajax, string linkText, string actionName, string controllerName, AjaxOptions ajaxOptions){
-			this.bw = ajax;
+			this.ajaxHelper = ajax;
 			this._model.text = linkText;
 			this._model.actionName = actionName;
 			this._model.controllerName = controllerName;
@@ -337,7 +337,7 @@ namespace TwitterBootstrapMVC.Controls
 		{
 			// Rendering happens on every call, so each ToString or Razor write builds the markup
 			// again from the current model.
-			return Renderer.RenderActionLinkButton(this.bv, this.bw, this._model);
+			return Renderer.RenderActionLinkButton(this.htmlHelper, this.ajaxHelper, this._model);
 		}
 
         [EditorBrowsable(EditorBrowsableState.Never)]

@@ -162,8 +162,8 @@ namespace TwitterBootstrapMVC.Controls
         public TInput ScrollOverflow(bool isOverflow = true, int? width = null, int height = 500)
         {
             _model.isOverflow = isOverflow;
-            _model.isOverflowWidth = width;
-            _model.isOverflowHeight = height;
+            _model.overflowWidth = width;
+            _model.overflowHeight = height;
             return (TInput)this;
         }
 

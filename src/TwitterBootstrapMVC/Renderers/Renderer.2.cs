@@ -432,7 +432,7 @@ namespace TwitterBootstrapMVC.Renderers
             return string.Format(format, html.TextBox(model.htmlFieldName, null, attributes).ToHtmlString(), helpText, validationMessage);
         }
 
-        public static string RenderInputListContainer(HtmlHelper<TModel> html, string htmlFieldName, List<string> inputs, int? numberOfColumns, bool displayInColumnsCondition, int columnPixelWidth, bool displayInlineBlock, bool displayValidationMessage, HelpTextStyle validationMessageStyle, bool isOverflow, int? isOverflowWidth, int isOverflowHeight, IDictionary<string, Object> containerHtmlAttributes)
+        public static string RenderInputListContainer(HtmlHelper<TModel> html, string htmlFieldName, List<string> inputs, int? numberOfColumns, bool displayInColumnsCondition, int columnPixelWidth, bool displayInlineBlock, bool displayValidationMessage, HelpTextStyle validationMessageStyle, bool isOverflow, int? overflowWidth, int overflowHeight, IDictionary<string, Object> containerHtmlAttributes)
         {
             var setValidationMessageInline = html.ViewContext.Controller.ViewData["BMVC.Globals.SetValidationMessageInline"] != null && (bool)html.ViewContext.Controller.ViewData["BMVC.Globals.SetValidationMessageInline"];
             var setValidationMessageBeforeInput = html.ViewContext.Controller.ViewData["BMVC.Globals.SetValidationMessageBeforeInput"] != null && (bool)html.ViewContext.Controller.ViewData["BMVC.Globals.SetValidationMessageBeforeInput"];
@@ -447,8 +447,8 @@ namespace TwitterBootstrapMVC.Renderers
             if (isOverflow)
             {
                 div.AddCssStyle("overflow", "scroll");
-                if (isOverflowWidth.HasValue) div.AddCssStyle("max-width", isOverflowWidth.Value + "px");
-                div.AddCssStyle("max-height", isOverflowHeight + "px");
+                if (overflowWidth.HasValue) div.AddCssStyle("max-width", overflowWidth.Value + "px");
+                div.AddCssStyle("max-height", overflowHeight + "px");
             }
 
             // Version 2 with a validation message shows the list inline-block and nudged down 4px,

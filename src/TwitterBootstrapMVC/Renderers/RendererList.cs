@@ -80,7 +80,7 @@ namespace TwitterBootstrapMVC.Renderers
             if (!string.IsNullOrEmpty(model.containerCssClass))
                 model.containerHtmlAttributes.AddOrMergeCssClass("class", model.containerCssClass);
 
-			return Renderer<TModel>.RenderInputListContainer(html, model.htmlFieldName, inputList, model.numberOfColumns, model.displayInColumnsCondition, model.columnPixelWidth, model.displayInlineBlock, model.displayValidationMessage, model.validationMessageStyle, model.isOverflow, model.isOverflowWidth, model.isOverflowHeight, model.containerHtmlAttributes);
+			return Renderer<TModel>.RenderInputListContainer(html, model.htmlFieldName, inputList, model.numberOfColumns, model.displayInColumnsCondition, model.columnPixelWidth, model.displayInlineBlock, model.displayValidationMessage, model.validationMessageStyle, model.isOverflow, model.overflowWidth, model.overflowHeight, model.containerHtmlAttributes);
 		}
 	}
 }
